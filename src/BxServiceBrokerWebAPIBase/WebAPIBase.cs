@@ -120,7 +120,7 @@ namespace BxServiceBrokerWebAPIBase {
   /// </summary>
   public interface IWebAPIModuleBase {
     /// <summary>Инициализировать модуль. Обязательная ручная процедура.</summary>
-    void Initialize(Microsoft.Practices.Unity.IUnityContainer unity, string serializedDatabaseEntries);
+    void Initialize(Unity.IUnityContainer unity, string serializedDatabaseEntries);
   }
 
   #endregion Описание конструктора модуля
