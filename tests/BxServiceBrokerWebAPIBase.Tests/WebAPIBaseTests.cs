@@ -1,5 +1,4 @@
 using System;
-using BxServiceBrokerWebAPIBase;
 using Unity;
 using Xunit;
 
